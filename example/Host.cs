@@ -155,7 +155,7 @@ public static class Host
 		return type == typeof(GameObject) ? part : type == typeof(Transform) ? part.transform : part.AddComponent (type);
 	}
 
-	static void Show (params GameObject[] objects)
+	static void ShowAtStart (params GameObject[] objects)
 	{
 		foreach (var obj in objects)
 			obj.SetActive (true);
@@ -164,25 +164,25 @@ public static class Host
 	static void MainMenu ()
 	{
 		var menu = Script<mainmenu> ();
-		Show (menu.menupanel, menu.sound);
+		ShowAtStart (menu.menupanel, menu.sound);
 		Script<ad> ();
 	}
 
 	static void CarSelectionScene ()
 	{
 		var selection = Script<CarSelection> ();
-		Show (selection.car_rates.gameObject, selection.highscoretext.gameObject);
+		ShowAtStart (selection.car_rates.gameObject, selection.highscoretext.gameObject);
 		Script<FreeCoins> ();
 	}
 
-	static void LevelSelection () => Show (Script<levelselection> ().panel1);
+	static void LevelSelection () => ShowAtStart (Script<levelselection> ().panel1);
 
 	static void Gameplay ()
 	{
 		// The health bar's object comes after the level and second bays, so its flags reach gameplay
 		// in the next frame before a bay clears them; third bays are hidden while a flag is up.
 		var game = Script<gameplay> ();
-		Show (game.cars [0], game.collisiontxt.gameObject, game.click, game.l13car1, game.l13car2);
+		ShowAtStart (game.cars [0], game.collisiontxt.gameObject, game.click, game.l13car1, game.l13car2);
 		foreach (var car in game.cars)
 			car.tag = "Player";
 		game.click.AddComponent<AudioSource> ().enabled = false;
@@ -193,13 +193,13 @@ public static class Host
 			if (Regex.IsMatch (field.Name, "^(level|secondpark|thirdpark)")) {
 				var bay = obj.AddComponent<stay> ();
 				bay.hb = game.hb;
-				Show (Fill (bay).block, bay.cubeblock);
+				ShowAtStart (Fill (bay).block, bay.cubeblock);
 			}
 			// The wheels t1 to t16 belong to levels 13, 25 and 30, whose Start turns them.
 			if (Regex.IsMatch (field.Name, @"^t\d+$")) {
 				var number = int.Parse (field.Name.Substring (1));
 				obj.transform.parent = (number <= 8 ? game.level13 : number <= 12 ? game.level25 : game.level30).transform;
-				Show (obj);
+				ShowAtStart (obj);
 				obj.AddComponent<wheelrotation> ().enabled = false;
 			}
 		}
@@ -208,7 +208,7 @@ public static class Host
 			var mover = car.AddComponent<BezierMover> ();
 			mover.enabled = false;
 			mover.speed = 5;
-			Show (Fill (mover).route.gameObject);
+			ShowAtStart (Fill (mover).route.gameObject);
 			mover.route.check = car == game.l13car2;
 			foreach (var (x, z) in new[] { (0, 0), (20, 0), (20, 20), (0, 20) }) {
 				var waypoint = new GameObject ("waypoint").transform;
