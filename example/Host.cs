@@ -46,18 +46,20 @@ public static class Host
 
 	static void Quit () => quit = true;
 
-	/// <summary>Carries out one command; returns an error line, or null.</summary>
+	/// <summary>Carries out one command; returns the line to print in place of the screen (an error or a look), or null.</summary>
 	public static string Run (string line)
 	{
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		var command = words.FirstOrDefault () ?? "";
 		var argument = words.Skip (1).FirstOrDefault ();
-		if (command != "tap" && command != "wait" && command != "drag" && !contacts.ContainsKey (command))
+		if (command != "tap" && command != "wait" && command != "drag" && command != "look" && !contacts.ContainsKey (command))
 			return $"error: unknown command '{line}'";
 		if (argument == null)
 			return $"error: {command} needs an argument";
 		if (command == "tap")
 			return Tap (argument);
+		if (command == "look")
+			return Look (argument);
 		if (contacts.TryGetValue (command, out var message))
 			return Contact (message, argument);
 		if (!float.TryParse (argument, NumberStyles.Float, CultureInfo.InvariantCulture, out var number))
@@ -97,6 +99,25 @@ public static class Host
 			obj.SendMessage (message, contact);
 		Frames (1);
 		return null;
+	}
+
+	/// <summary>Where the first shown object of that name is and how it is turned, and its light,
+	/// field of view, colour and sound where it has them.</summary>
+	static string Look (string name)
+	{
+		var obj = Object.FindObjectsOfType<GameObject> ().FirstOrDefault (o => o.name == name);
+		if (!obj)
+			return $"error: nothing named '{name}' shown here";
+		var line = $"{name} at {obj.transform.position} turned {obj.transform.eulerAngles}";
+		if (obj.GetComponent<Light> () is Light light)
+			line += "; light intensity " + light.intensity.ToString ("F2", CultureInfo.InvariantCulture);
+		if (obj.GetComponent<Camera> () is Camera camera)
+			line += "; field of view " + camera.fieldOfView.ToString ("F2", CultureInfo.InvariantCulture);
+		if (obj.GetComponent<Renderer> () is Renderer renderer)
+			line += "; colour " + renderer.material.color;
+		if (obj.GetComponent<AudioSource> () is AudioSource sound)
+			line += "; sound " + (sound.enabled ? "on" : "off");
+		return line;
 	}
 
 	/// <summary>Runs frames, and one more after each that loaded a scene, so that it has started.</summary>
@@ -223,7 +244,9 @@ public static class Host
 		camera.gameObject.AddComponent<Camera> ();
 		camera.gameObject.tag = "MainCamera";
 		camera.transform.position = new Vector3 (0, 5, -10);
-		Script<OBDAVIO_LightsSiren> ().sirenOn = true;
+		var siren = Script<OBDAVIO_LightsSiren> ();
+		siren.sirenOn = true;
+		ShowAtStart (siren.lightGroup1.Concat (siren.lightGroup2).Concat (siren.headLights).Select (light => light.gameObject).ToArray ());
 		Script<Rotate> ();
 		Script<rotate> ().speed = 90;
 		var paint = Script<clrchnge> ();
