@@ -22,9 +22,9 @@ public class AIWayPoints : MonoBehaviour
 		for (int i = 0; i < waypoints.Count; i++) 
 		{
 			Gizmos.color = new Color(0, 1, 1, 0.3f);
-			Gizmos.DrawSphere(waypoints[i].transform.position,0.25f);
-			// Lines are drawn only between two assigned waypoints; the spheres above need every
-			// entry assigned.
+			if (waypoints[i])
+				Gizmos.DrawSphere(waypoints[i].transform.position,0.25f);
+			// Spheres are drawn only at assigned waypoints, and lines only between two of them.
 			if (i < waypoints.Count - 1 && waypoints[i] && waypoints[i+1]&& waypoints.Count>0)
 			   {
 				Gizmos.color = Color.red;
@@ -32,7 +32,7 @@ public class AIWayPoints : MonoBehaviour
 						Gizmos.DrawLine (waypoints[i].position, waypoints[i+1].position);
 					// This is the closing segment from the last waypoint back to the first, so the
 					// route shows as a loop.
-					if (i < waypoints.Count - 2)
+					if (i < waypoints.Count - 2 && waypoints[0] && waypoints[waypoints.Count-1])
 						Gizmos.DrawLine (waypoints[waypoints.Count-1].position, waypoints[0].position);
 			   } 
 						

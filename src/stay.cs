@@ -24,6 +24,11 @@ public class stay : MonoBehaviour {
 		if(healthbar.secondparking || healthbar.thirdparking)
 		{
 			cubeblock.SetActive(false);
+			// The tyres stay counted while the car is parked; the next bay counts them afresh.
+			t1 = false;
+			t2 = false;
+			t3 = false;
+			t4 = false;
 		}
 		healthbar.secondparking = false;
 		healthbar.thirdparking = false;
@@ -53,10 +58,6 @@ public class stay : MonoBehaviour {
             hb.SetActive(true);
             // Health returns to 100 both on parking and on leaving the bay.
             healthbar.health = 100;
-            t1 = false;
-            t2 = false;
-            t3 = false;
-            t4 = false;
             otherpark = true;
         }
     }

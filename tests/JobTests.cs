@@ -174,7 +174,9 @@ public class JobTests : Play
         Assert.False(Shown("block"));
         Do("wait 0.5");
         Assert.InRange(Find<Image>().fillAmount, 0.01f, 0.5f);
-        Do("exit tyre1", "exit tyre2", "exit tyre3", "exit tyre4");
+        Do("exit tyre1");
+        Assert.True(Shown("hb") && Shown("finalblock"));
+        Do("exit tyre2", "exit tyre3", "exit tyre4");
         Assert.False(Shown("hb") || Shown("finalblock"));
         Assert.True(Shown("block"));
         Assert.Equal(100, healthbar.health);
