@@ -49,8 +49,8 @@ public class CarSelection : MonoBehaviour
 		AdsManager.Instance.HideAdmobLargeBannerAtBottomRight();
 		AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft();
 		highscoretext.text = ""+ PlayerPrefs.GetFloat ("highscore");
-		// gameplay.s mirrors the saved highscore and is the balance that btn_buy spends.
-		gameplay.s = PlayerPrefs.GetFloat ("highscore");
+		// gameplay.balance mirrors the saved highscore and is what btn_buy spends.
+		gameplay.balance = PlayerPrefs.GetFloat ("highscore");
 		Counter = 0;
 		// TotalScore is rewritten as 10000 each time this scene starts; Update reads it into
 		// Total.
@@ -186,11 +186,11 @@ public class CarSelection : MonoBehaviour
 		{
 		if (Counter == 1) {
 						if (PlayerPrefs.GetInt ("car2") != 1) {
-				if(gameplay.s >= 2000)
+				if(gameplay.balance >= 2000)
 				{
 									PlayerPrefs.SetInt ("car2", 1);		
-				gameplay.s -= 2000;
-				PlayerPrefs.SetFloat("highscore",gameplay.s);
+				gameplay.balance -= 2000;
+				PlayerPrefs.SetFloat("highscore",gameplay.balance);
 				highscoretext.text = ""+ PlayerPrefs.GetFloat ("highscore");
 									// Coroutines are started by name, so renaming my_method or
 									// unable_purchase silently breaks these calls.
@@ -207,11 +207,11 @@ public class CarSelection : MonoBehaviour
 		if (Counter == 2) {
 						if (PlayerPrefs.GetInt ("car3") != 1) {
 				
-				if(gameplay.s >= 5000)
+				if(gameplay.balance >= 5000)
 				{				
 									PlayerPrefs.SetInt ("car3", 1);			
-					gameplay.s -= 5000;
-				PlayerPrefs.SetFloat("highscore",gameplay.s);
+					gameplay.balance -= 5000;
+				PlayerPrefs.SetFloat("highscore",gameplay.balance);
 				highscoretext.text = ""+ PlayerPrefs.GetFloat ("highscore");
 									StartCoroutine ("my_method");		
 									}
@@ -228,11 +228,11 @@ public class CarSelection : MonoBehaviour
 		if (Counter == 3) {
 						if (PlayerPrefs.GetInt ("car4") != 1) {
 				
-				if(gameplay.s >= 10000)
+				if(gameplay.balance >= 10000)
 				{
 									PlayerPrefs.SetInt ("car4", 1);
-					gameplay.s -=10000;
-					PlayerPrefs.SetFloat("highscore",gameplay.s);
+					gameplay.balance -=10000;
+					PlayerPrefs.SetFloat("highscore",gameplay.balance);
 					highscoretext.text = ""+ PlayerPrefs.GetFloat ("highscore");
 									StartCoroutine ("my_method");		
 									}
@@ -248,11 +248,11 @@ public class CarSelection : MonoBehaviour
 		if (Counter == 4) {
 						if (PlayerPrefs.GetInt ("car5") != 1) {
 								
-				if(gameplay.s >= 15000)
+				if(gameplay.balance >= 15000)
 				{
 									PlayerPrefs.SetInt ("car5", 1);	
-													gameplay.s -= 15000;
-					PlayerPrefs.SetFloat("highscore",gameplay.s);
+													gameplay.balance -= 15000;
+					PlayerPrefs.SetFloat("highscore",gameplay.balance);
 					highscoretext.text = ""+ PlayerPrefs.GetFloat ("highscore");
 									StartCoroutine ("my_method");		
 									}
@@ -266,11 +266,11 @@ public class CarSelection : MonoBehaviour
 		if (Counter == 5) {
 						if (PlayerPrefs.GetInt ("car6") != 1) {
 				
-				if(gameplay.s >= 20000)
+				if(gameplay.balance >= 20000)
 				{
 									PlayerPrefs.SetInt ("car6", 1);			
-									gameplay.s -= 20000;
-					PlayerPrefs.SetFloat("highscore",gameplay.s);
+									gameplay.balance -= 20000;
+					PlayerPrefs.SetFloat("highscore",gameplay.balance);
 					highscoretext.text = ""+ PlayerPrefs.GetFloat ("highscore");
 									StartCoroutine ("my_method");		
 									}								

@@ -37,10 +37,10 @@ public class gameplay : MonoBehaviour
 	public GameObject[] cars;
 
 	/// <summary>
-	/// Static so the failcomplete scene can still read them after this scene unloads; s is the
-	/// running total that was last saved.
+	/// Static so the failcomplete scene can still read them after this scene unloads; balance is
+	/// the running total that was last saved.
 	/// </summary>
-	public static float score,s;
+	public static float score,balance;
 	void Start()
 	{
 		Time.timeScale = 1;
@@ -336,8 +336,8 @@ public class gameplay : MonoBehaviour
 			// 800 plus a clean run of 500 stores 1300.
 			float a = PlayerPrefs.GetFloat ("highscore");
 
-			s = score + a;
-			PlayerPrefs.SetFloat ("highscore", s);
+			balance = score + a;
+			PlayerPrefs.SetFloat ("highscore", balance);
 			// Resets count so a second Update before the scene changes cannot add the score again.
 			count = 0;
 		}
