@@ -334,9 +334,7 @@ public class gameplay : MonoBehaviour
 				
 			// The "highscore" key holds a running total, not a best score. For example, a saved
 			// 800 plus a clean run of 500 stores 1300.
-			float a = PlayerPrefs.GetFloat ("highscore");
-
-			balance = score + a;
+			balance = score + PlayerPrefs.GetFloat ("highscore");
 			PlayerPrefs.SetFloat ("highscore", balance);
 			// Resets count so a second Update before the scene changes cannot add the score again.
 			count = 0;
