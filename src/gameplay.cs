@@ -32,7 +32,7 @@ public class gameplay : MonoBehaviour
 	public GameObject click,danger;
 	public GameObject lvlobj;
 	int count;
-	bool cnt;
+	bool crashcounted;
 	public Text collisiontxt;
 	public GameObject[] cars;
 
@@ -84,7 +84,7 @@ public class gameplay : MonoBehaviour
 		// or the result screen would load again at once.
 		fail = false;
 		complete = false ;
-		cnt = false;
+		crashcounted = false;
 		if(levelselection.lvl1){
 			level1.SetActive (true);
 		}
@@ -571,17 +571,17 @@ public class gameplay : MonoBehaviour
 	}
 
 /// <summary>
-/// cnt limits the count to one per contact; OnCollisionExit clears cnt, so the next crash counts
-/// again.
+/// crashcounted limits the count to one per contact; OnCollisionExit clears it, so the next crash
+/// counts again.
 /// </summary>
 void OnCollisionStay(Collision col) {
 		if(col.gameObject.tag == "accident"){
 			click.gameObject.GetComponent<AudioSource> ().enabled = true; 
 			danger.SetActive (true);
-			if (!cnt) {
+			if (!crashcounted) {
 				count++;
 				collisiontxt.text = "" + count;
-				cnt = true;
+				crashcounted = true;
 			}
 		}
 	}
@@ -589,7 +589,7 @@ void OnCollisionStay(Collision col) {
 		if(col.gameObject.tag == "accident"){
 			
 			click.gameObject.GetComponent<AudioSource> ().enabled = false;
-			cnt = false;
+			crashcounted = false;
 			danger.SetActive (false);
 		}
 	}
